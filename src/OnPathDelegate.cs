@@ -1,0 +1,7 @@
+using Pathfinding;
+using UnityEngine;
+
+/// <summary>
+/// Callback that receives a computed Path.
+/// </summary>
+public delegate void OnPathDelegate(Path p);

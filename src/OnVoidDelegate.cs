@@ -1,0 +1,4 @@
+/// <summary>
+/// Callback with no parameters and no result.
+/// </summary>
+public delegate void OnVoidDelegate();
