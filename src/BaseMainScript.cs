@@ -45,6 +45,7 @@ public class BaseMainScript : MonoBehaviour {
 	/// </summary>
 	public void wrapUpBase() {
 		this.wrapedBase.SetActive(true);
+		wrapedBase.SendMessage("activate");
 		Destroy(this.gameObject.GetComponent<BaseShopGUI>());
 
 		wrapedBase.GetComponent<WrapedBase>().setHealth(healthWrapper.health);

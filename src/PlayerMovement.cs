@@ -156,15 +156,15 @@ public class PlayerMovement : MonoBehaviour {
 		if (Input.GetAxis ("Vertical") == 0) 
 			return true;
 
-		var directionX = new Vector3 (transform.position.x + direction.x, 
-		                             transform.position.y + direction.y, transform.position.z);
+		var directionX = new Vector3 (transform.position.x + Mathf.Sign(Input.GetAxis ("Horizontal")), 
+		                             transform.position.y, transform.position.z);
 
 		bool obstacleXAxis = Physics2D.Linecast (transform.position, directionX, 1<<LayerMask.NameToLayer("Obstacles"));
 
-		var directionY = new Vector3(transform.position.x + direction.x, 
-			transform.position.y + direction.y, transform.position.z);
+		var directionY = new Vector3(transform.position.x, 
+			transform.position.y + Mathf.Sign(Input.GetAxis ("Vertical")), transform.position.z);
 		
-		bool obstacleYAxis = Physics2D.Linecast(transform.position, directionX, 1<<LayerMask.NameToLayer("Obstacles"));
+		bool obstacleYAxis = Physics2D.Linecast(transform.position, directionY, 1<<LayerMask.NameToLayer("Obstacles"));
 
 		//如果只有y方向有石块限制， 则往x方向移动
 		if (obstacleYAxis && !obstacleXAxis)
