@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Unpacked base. It publishes its position every frame, sells minerals on any trigger entry, and
-/// opens the shop for the player.
+/// Unpacked base. It publishes its position every frame, and sells the minerals and opens the shop
+/// when the player enters.
 /// </summary>
 public class BaseMainScript : MonoBehaviour {
 
@@ -19,10 +19,8 @@ public class BaseMainScript : MonoBehaviour {
 	}
 
 	void OnTriggerEnter2D(Collider2D other) {
-		// Selling runs for every collider that enters, not only the player.
-		GlobalVariables.getInstance().sellMinerals();
-
 		if (other.gameObject.tag.Equals("Player")) {
+			GlobalVariables.getInstance().sellMinerals();
 			// A new BaseShopGUI is added on each entry. The exit handler removes every copy, so
 			// duplicates do not remain.
 			gameObject.AddComponent<BaseShopGUI>();
