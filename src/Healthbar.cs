@@ -6,11 +6,11 @@ public class Healthbar : MonoBehaviour {
 	public int height;
 	public float offsetY;
 
-	private Healthwrapper healthWarpper;
+	private Healthwrapper healthWrapper;
 	private SpriteRenderer renderer;
 
 	void Start () {
-		healthWarpper = gameObject.GetComponentInParent<Healthwrapper>();
+		healthWrapper = gameObject.GetComponentInParent<Healthwrapper>();
         renderer = gameObject.GetComponent<SpriteRenderer>();
 		// offsetY is applied once at start, which lifts the bar above its owner.
 		transform.position = new Vector3 (transform.position.x, transform.position.y + offsetY, transform.position.z);
@@ -24,7 +24,7 @@ public class Healthbar : MonoBehaviour {
 	/// </summary>
 	void Update () {
         // Zoom scale
-        float t = Mathf.Max(healthWarpper.health, 0);
-        renderer.transform.localScale = new Vector3((((float)width / 100) * t / healthWarpper.maxHealth), ((float)height / 100       ), 0);
+        float t = Mathf.Max(healthWrapper.health, 0);
+        renderer.transform.localScale = new Vector3((((float)width / 100) * t / healthWrapper.maxHealth), ((float)height / 100       ), 0);
     }
 }
