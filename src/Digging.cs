@@ -12,7 +12,7 @@ public class Digging : MonoBehaviour {
 	public bool playerIsDigging(){
 		GlobalVariables.getInstance ().score++;
 		bool result = GlobalVariables.getInstance ().addResource (resource);
-		GameObject burst = (GameObject)Instantiate (earthBurst, transform.position, transform.rotation);
+		Instantiate (earthBurst, transform.position, transform.rotation);
 		transform.DetachChildren ();
 		Destroy (gameObject);
 

@@ -46,13 +46,13 @@ public class GUIScript : MonoBehaviour {
 		if (GlobalVariables.getInstance().baseIsBeeingAttacked) {
 			GUI.skin.label.fontSize = 30;
 			GUI.color = Color.red;
-			GUI.Label(new Rect((int)(Screen.width/2)-100,20,200,150), "Base is beeing attacked!");
+			GUI.Label(new Rect(Screen.width/2-100,20,200,150), "Base is beeing attacked!");
 		}
 
 		if(GlobalVariables.getInstance().cargoIsFull()) {
 			GUI.skin.label.fontSize = 30;
 			GUI.color = Color.red;
-			GUI.Label(new Rect((int)(Screen.width/2)-100,0,200,150), "Cargo is full");
+			GUI.Label(new Rect(Screen.width/2-100,0,200,150), "Cargo is full");
 		}
 
 	}

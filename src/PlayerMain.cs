@@ -36,7 +36,7 @@ public class PlayerMain : MonoBehaviour {
 
 
 	public void buildNormalTower(Vector3 position) {
-		GameObject floor = (GameObject)Instantiate(normalTowerPrefab, position, Quaternion.identity);
+		Instantiate(normalTowerPrefab, position, Quaternion.identity);
 	}
 
 

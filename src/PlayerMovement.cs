@@ -97,7 +97,7 @@ public class PlayerMovement : MonoBehaviour {
 			if(carryingBase)
 				step *= 0.3f;
 
-			move(new Vector2(direction.x,direction.y)*step);
+			move(direction*step);
 
 			animator.SetFloat("Speed", step);
 			//运动距离足够远时停止
